@@ -218,7 +218,7 @@ public class Misarex_PlayerControler : MonoBehaviour {
             Direction = true;
         }
         //プレーヤーの移動
-        this.transform.Translate(h * perspeed, 0.0f, 0.0f);
+        this.transform.Translate(h * perspeed, 0.0f, 0.0f, Space.World);
     }
 
     //プレイヤージャンプ処理

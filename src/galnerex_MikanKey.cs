@@ -19,7 +19,7 @@ public class galnerex_MikanKey : MonoBehaviour
     private void OnTriggerEnter(Collider other) {
         if(other.gameObject.tag == "Player")
         {
-            GameObject.Find("StageManager").GetComponent<galnerex_StageManager>().Mikan++;
+            GameObject.Find("StageManager").GetComponent<Solvavan_StageManager>().Mikan++;
             var particle=Instantiate(mikanParticle, transform.position, Quaternion.identity);
           // The particle is given its own 2-second lifetime because the key is destroyed right
           // after.
