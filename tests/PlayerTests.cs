@@ -14,6 +14,7 @@ public class PlayerTests
         Run(0.5f, KeyCode.RightArrow);
         Assert.InRange(player.transform.position.x, 2.5f, 3.5f);
         Assert.True(player.transform.forward.x > 0.99f);
+        Assert.True(player.animator.GetBool("Walk"));
         Run(0.5f, KeyCode.LeftArrow);
         Assert.InRange(player.transform.position.x, -0.5f, 0.5f);
         Assert.True(player.transform.forward.x < -0.99f);
@@ -46,6 +47,7 @@ public class PlayerTests
         Assert.True(wind.GetComponent<Collider>().enabled);
         Run(0.2f);
         Assert.False(wind.GetComponent<Collider>().enabled);
+        Assert.False(wind.GetComponent<ParticleSystem>().isPlaying);
         Run(1f);
         Assert.True(wind == null);
     }
