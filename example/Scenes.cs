@@ -10,8 +10,9 @@ public static class Scenes
     public static void Register()
     {
         Host.Scenes["Title"] = Title;
-        Host.Scenes["Info"] = Mask;
-        Host.Scenes["Result"] = Mask;
+        // Info and Result hold the Title's menu: Z there goes back to the Title.
+        Host.Scenes["Info"] = Title;
+        Host.Scenes["Result"] = Title;
         for (int i = 1; i <= Solvavan_Data.StageCount; i++)
         {
             int number = i;

@@ -139,6 +139,8 @@ public class GimmickTests
         Run(1.2f, KeyCode.Z);
         Run(0.3f);
         Assert.True(raft.transform.position.x < 48);
+        Assert.True(Player.OnRaft);
+        Assert.Equal(raft.transform.position.x, Player.transform.position.x, 0.5f);
     }
 
     [Fact]

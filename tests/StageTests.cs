@@ -33,6 +33,10 @@ public class StageTests
 
         Assert.Equal("Stage1", Confirm());
         Assert.Equal("Info", Confirm(KeyCode.DownArrow));
+        Run(1f);
+        Tap(KeyCode.Z);
+        Run(1.5f);
+        Assert.Equal("Title", Scene);
         Assert.Equal("Title", Confirm(KeyCode.UpArrow));
         Assert.True(Application.quitRequested);
     }
@@ -56,10 +60,8 @@ public class StageTests
         Run(1.5f);
         Assert.Equal("Result", Scene);
 
-        // Result has no script of its own to start the change.
-        Run(0.1f);
-        var change = GameObject.Find("SceneChangeImageMask").AddComponent<SceneChange>();
-        change.StartCoroutine(SceneChange.ChangeScene());
+        Run(1.2f);
+        Tap(KeyCode.Z);
         Run(1.5f);
         Assert.Equal("Title", Scene);
     }

@@ -68,8 +68,12 @@ namespace UnityEngine
                     move[axis] = push[axis];
                     body.transform.position += move;
                     if (body.velocity[axis] * push[axis] < 0) body.velocity[axis] = 0;
-                    // Resting on top stops a slide, as friction would.
-                    if (axis == 1 && push.y > 0) body.velocity = new Vector3(0, body.velocity.y, 0);
+                    // Resting on top, a body moves with what is below it, as friction would;
+                    // it stands still where that has no Rigidbody.
+                    if (axis != 1 || push.y <= 0) continue;
+                    var below = other.GetComponent<Rigidbody>();
+                    var carry = below == null ? Vector3.zero : below.velocity;
+                    body.velocity = new Vector3(carry.x, body.velocity.y, carry.z);
                 }
             }
 
