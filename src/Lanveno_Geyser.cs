@@ -50,9 +50,9 @@ public class Lanveno_Geyser : MonoBehaviour {
 
     private void StartGeyser()
     {
-        // Reaching the bottom starts a new cycle. Both timers reset, so the next rise waits
-        // another g_WaitTime.
-        if(gWater.transform.localPosition.y <= g_GeyserHeightDown)
+        // Coming back down to the bottom starts a new cycle. Both timers reset, so the next rise
+        // waits another g_WaitTime.
+        if(!isUp && gWater.transform.localPosition.y <= g_GeyserHeightDown)
         {
             g_KeepCount = 0;
             g_WaitCount = 0;

@@ -42,7 +42,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
     void Start()
     {
         // Picks the patrol point the enemy heads for first.
-        randomInt = Mathf.FloorToInt(Random.Range(0, ol_MovePosNum - 1));
+        randomInt = Mathf.FloorToInt(Random.Range(0, ol_MovePosNum));
 
         isKeyInst = true;
         misarexPlayerCtrl = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
@@ -112,7 +112,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
             // ol_MoveChangeRange is also compared as a squared distance.
             if((transform.position - ol_MovePos[randomInt]).sqrMagnitude < ol_MoveChangeRange)
             {
-                randomInt = Mathf.FloorToInt(Random.Range(0, (ol_MovePosNum - 1)));
+                randomInt = Mathf.FloorToInt(Random.Range(0, ol_MovePosNum));
 
                 transform.LookAt(ol_MovePos[randomInt]);
             }

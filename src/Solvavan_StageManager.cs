@@ -246,7 +246,7 @@ public class Solvavan_StageManager : MonoBehaviour {
                     0.33f,
                     0.5f,
                     0.66f,
-                    0.86f,
+                    0.83f,
                     1.0f
                 };
                 mikanGauge2.fillAmount = mikanIcons6[mikan <= mikanNorma ? mikan : mikanNorma];

@@ -199,7 +199,7 @@ public class galnerex_StageManager : MonoBehaviour
                 mikanGauge2.fillAmount = (mikan <= mikanNorma) ? fill5[mikan] : fill5[mikanNorma];
                 break;
             case 6:
-                float[] fill6 = { 0, 0.16f, 0.33f, 0.5f, 0.66f, 0.86f, 1 };
+                float[] fill6 = { 0, 0.16f, 0.33f, 0.5f, 0.66f, 0.83f, 1 };
                 mikanGauge2.fillAmount = (mikan <= mikanNorma) ? fill6[mikan] : fill6[mikanNorma];
                 break;
         }

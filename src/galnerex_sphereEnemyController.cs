@@ -40,9 +40,9 @@ Solvavan_StageManager StageManager;
              }
         }
 
-        // Any collider not tagged Player, Ground or Enemy, such as a wall, sends the enemy back
-        // the other way.
-        if(!col.gameObject.CompareTag("Player") && !col.gameObject.CompareTag("Ground")&& !col.gameObject.CompareTag("Enemy")){
+        // Any other collider not tagged Player, Ground or Enemy, such as a wall, sends the enemy
+        // back the other way.
+        else if(!col.gameObject.CompareTag("Player") && !col.gameObject.CompareTag("Ground")&& !col.gameObject.CompareTag("Enemy")){
             turnAround();
         }
     }

@@ -15,10 +15,11 @@ public class EnemyTests
         Assert.True(controller.Get<float>("speed") < 0);
         Assert.InRange(enemy.transform.position.x, 15f, 18f);
 
-        controller.Set("speed", 0f).Set("sphereEnemyHp", 2);
+        controller.Set("speed", -0.01f).Set("sphereEnemyHp", 2);
         MovePlayer(enemy.transform.position.x - 1.8f);
         var flash = enemy.GetComponent<Renderer>().material;
         Tap(KeyCode.Z);
+        Assert.True(controller.Get<float>("speed") > 0);
         Assert.Equal(Color.red, flash.GetColor("_EmissionColor"));
         Run(0.7f);
         Assert.Equal(Color.black, flash.GetColor("_EmissionColor"));

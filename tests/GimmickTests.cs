@@ -105,7 +105,7 @@ public class GimmickTests
         geyser.g_KeepTime = 1;
         geyser.g_WaitTime = 0.5f;
 
-        Run(2.2f);
+        Run(1.5f);
         Assert.InRange(water.transform.localPosition.y, 3f, 3.1f);
         Run(0.5f);
         Assert.InRange(water.transform.localPosition.y, 3f, 3.1f);
