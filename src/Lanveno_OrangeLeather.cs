@@ -42,7 +42,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
     void Start()
     {
         // Picks the patrol point the enemy heads for first.
-        randomInt = Mathf.FloorToInt(Random.Range(0, ol_MovePosNum));
+        randomInt = Random.Range(0, ol_MovePosNum);
 
         isKeyInst = true;
         misarexPlayerCtrl = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
@@ -77,7 +77,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
         Debug.Log("mKey = " + mikanKey);
         Debug.Log("isInstKey = " + isInstantiateKey);
         //プレイヤーとの距離
-        toPlayerDistance = Mathf.Abs((transform.position - mPlayerObj.transform.position).sqrMagnitude);
+        toPlayerDistance = (transform.position - mPlayerObj.transform.position).sqrMagnitude;
 
         if (toPlayerDistance < ol_SearchRange)
         {
@@ -91,7 +91,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
             //プレイヤーの方向に動かす
             else
             {
-                toPlayerDistance = Mathf.Abs((transform.position - mPlayerObj.transform.position).sqrMagnitude);
+                toPlayerDistance = (transform.position - mPlayerObj.transform.position).sqrMagnitude;
 
                 // Aims 1 unit above the player's pivot.
                 playerPos = mPlayerObj.transform.position + new Vector3(0, 1.0f, 0);
@@ -112,7 +112,7 @@ public class Lanveno_OrangeLeather : MonoBehaviour
             // ol_MoveChangeRange is also compared as a squared distance.
             if((transform.position - ol_MovePos[randomInt]).sqrMagnitude < ol_MoveChangeRange)
             {
-                randomInt = Mathf.FloorToInt(Random.Range(0, ol_MovePosNum));
+                randomInt = Random.Range(0, ol_MovePosNum);
 
                 transform.LookAt(ol_MovePos[randomInt]);
             }

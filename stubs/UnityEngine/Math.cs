@@ -114,7 +114,6 @@ namespace UnityEngine
         public const float Deg2Rad = (float)(System.Math.PI / 180);
         public static float Abs(float f) => System.Math.Abs(f);
         public static float Sin(float f) => (float)System.Math.Sin(f);
-        public static int FloorToInt(float f) => (int)System.Math.Floor(f);
     }
 
     public static class Random
