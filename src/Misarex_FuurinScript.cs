@@ -1,10 +1,10 @@
 using UnityEngine;
 //風鈴獲得スクリプト
 public class Misarex_FuurinScript : MonoBehaviour {
-    private Misarex_PlayerControler Fuurin;
+    private Misarex_PlayerControler player;
     // Use this for initialization
     void Start () {
-        Fuurin = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
+        player = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
     }
 	
 	// Update is called once per frame
@@ -17,7 +17,7 @@ public class Misarex_FuurinScript : MonoBehaviour {
         if(other.tag == "Player")
         {
             // Gives the player the bell, then removes the pickup so it is taken only once.
-            Fuurin.Fuurin = true;
+            player.Fuurin = true;
             Destroy(this.gameObject);
         }
     }

@@ -294,10 +294,10 @@ public class Misarex_PlayerControler : MonoBehaviour {
     void WindGenerator()
     {
         // The wind spawns 1 unit ahead of the player in the facing direction and 1.5 units up.
-        var MAX = this.transform.position.x;
-        var teki = Instantiate(WindPrefab,new Vector3(Direction ? MAX - 1.0f : MAX + 1.0f, Player.transform.position.y + 1.5f , 0),Quaternion.identity);
-        teki.GetComponent<Misarex_WindController>().HoldCounter = HoldCounter;
-        teki.GetComponent<Misarex_WindController>().Direction = Direction;
+        var x = this.transform.position.x;
+        var wind = Instantiate(WindPrefab,new Vector3(Direction ? x - 1.0f : x + 1.0f, Player.transform.position.y + 1.5f , 0),Quaternion.identity);
+        wind.GetComponent<Misarex_WindController>().HoldCounter = HoldCounter;
+        wind.GetComponent<Misarex_WindController>().Direction = Direction;
     }
 
     IEnumerator IFuurin()

@@ -7,12 +7,12 @@ public class galnerex_sphereEnemyController : MonoBehaviour
 [SerializeField] int sphereEnemyHp;
 AudioSource AudioController;
 Solvavan_StageManager StageManager;
- Misarex_PlayerControler FurinEffect;
+ Misarex_PlayerControler player;
     // Start is called before the first frame update
     void Start()
     {
         StageManager = GameObject.Find("StageManager").GetComponent<Solvavan_StageManager>();
-        FurinEffect = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
+        player = GameObject.FindWithTag("Player").GetComponent<Misarex_PlayerControler>();
         AudioController = GetComponent<AudioSource>();
     }
 
@@ -21,8 +21,8 @@ Solvavan_StageManager StageManager;
     {
         // The sign of speed sets the direction of travel. enemyspeed scales both travel and spin,
         // so a value of 0 halts both.
-        transform.Translate(speed * Time.deltaTime*FurinEffect.enemyspeed, 0, 0, Space.World);
-        transform.Rotate(0,0,speed * Time.deltaTime*rotate*FurinEffect.enemyspeed);
+        transform.Translate(speed * Time.deltaTime*player.enemyspeed, 0, 0, Space.World);
+        transform.Rotate(0,0,speed * Time.deltaTime*rotate*player.enemyspeed);
     }
 
     private void OnTriggerEnter(Collider col) {
